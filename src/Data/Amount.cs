@@ -1,0 +1,15 @@
+#region
+
+
+
+#endregion
+
+namespace Data
+{
+    public enum Amount
+    {
+        Low,
+        Medium,
+        High,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Data
+{
+    public enum Difficulty
+    {
+        Easy,
+        Medium,
+        Hard,
+    }
+}

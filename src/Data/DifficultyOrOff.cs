@@ -1,0 +1,10 @@
+namespace Data
+{
+    public enum DifficultyOrOff
+    {
+        Off,
+        Easy,
+        Medium,
+        Hard,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Data
+{
+    public struct IngameMusicFilenames
+    {
+        public string zoneFilename;
+        public string interzoneMusicFilename;
+    }
+}
