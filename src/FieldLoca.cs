@@ -7,7 +7,11 @@ public enum GenerateLocaHashType {
     description,
     flavour,
     longlastingmalus,
-    longlastingbuff
+    longlastingbuff,
+    Name,
+    Description,
+    NamePlural,
+    Glossary
 }
 
 public class GenerateLocaHashFromEnum : Attribute {

@@ -21,3 +21,14 @@ public class GenerateHash : PropertyAttribute
         return '_' + generateHashType.ToString().ToLowerInvariant();
     }
 }
+
+/// <summary>
+/// The kinds of hash that GenerateHash marks; each member's lowercased name is its suffix.
+/// </summary>
+public enum GenerateHashType
+{
+    AmbientSound,
+    Animation,
+    ClickSound,
+    Character,
+}

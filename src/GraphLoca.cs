@@ -20,3 +20,15 @@ public class GraphLoca : PropertyAttribute
         return '_' + hashType.ToString().ToLowerInvariant();
     }
 }
+
+/// <summary>
+/// The kinds of loca key that GraphLoca marks; each member's lowercased name is its suffix.
+/// </summary>
+public enum GraphLocaHashType
+{
+    Name,
+    Dialog,
+    Button,
+    Title,
+    Description,
+}

@@ -11,11 +11,13 @@ public class StringIDAttribute : PropertyAttribute
 {
     public StringIDAttribute.StringIDType idType;
     public bool allowNone;
-    public StringIDAttribute(StringIDAttribute.StringIDType idType,bool allowNone = false)
+    public bool multipleSelection;
+    public StringIDAttribute(StringIDAttribute.StringIDType idType,bool allowNone = false, bool multipleSelection = false)
     {
         this.idType = idType;
         // When set, a field may keep no selection instead of requiring an ID of idType.
         this.allowNone = allowNone;
+        this.multipleSelection = multipleSelection;
     }
 
     /// <summary>

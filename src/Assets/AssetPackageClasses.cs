@@ -1,7 +1,7 @@
 namespace Assets {
     public class IngameProfessionPackageAsset : AssetPackage<IngameProfessionAsset> { }
 
-    public class IngameTraderAsset : SharedData.Asset {
+    public class IngameTraderAsset : Asset {
         public Data.IngameTrader trader;
         /// <summary>
         /// The string is split at its last underscore: the part before it becomes the categoryID,
@@ -17,7 +17,7 @@ namespace Assets {
         }
     }
 
-    public class IngameCharacterAsset : SharedData.Asset {
+    public class IngameCharacterAsset : Asset {
         public Data.IngameCharacter character;
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace Assets {
         }
     }
 
-    public class TechnologyAsset : SharedData.Asset {
+    public class TechnologyAsset : Asset {
         public Data.Technology.TechnologyBase technology;
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Assets {
         }
     }
     
-    public class SessionOptionsPresetAsset : SharedData.Asset {
+    public class SessionOptionsPresetAsset : Asset {
         public Data.SessionOptionsPreset sessionOptionPreset;
         
         /// <summary>
@@ -71,7 +71,7 @@ namespace Assets {
         }
     }
     
-    public class SeedAsset : SharedData.Asset {
+    public class SeedAsset : Asset {
         
     }
 }

@@ -2,7 +2,7 @@ using Assets;
 using UnityEngine;
 
 namespace Assets {
-    public class IngameProfessionAsset : SharedData.Asset {
+    public class IngameProfessionAsset : Asset {
         public Data.IngameProfession profession;
 
         /// <summary>

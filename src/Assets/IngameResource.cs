@@ -5,7 +5,7 @@ namespace Assets {
     /// <summary>
     /// Wraps a resource record and assigns both its own id and its category id from the string id.
     /// </summary>
-    public class IngameResourceAsset : SharedData.Asset {
+    public class IngameResourceAsset : Asset {
         public Data.IngameResource resource;
 
         public IngameResourceAsset(string id, Data.IngameResource resource) {

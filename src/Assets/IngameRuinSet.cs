@@ -7,14 +7,14 @@ using Random = System.Random;
 
 namespace Assets {
     
-    public class IngameRuinSetAsset : SharedData.Asset {
+    public class IngameRuinSetAsset : Asset {
         
-        public Data.RuinSets.IngameRuinSet ruinSet;
+        public SharedData.Data.RuinSets.IngameRuinSet ruinSet;
 
         /// <summary>
         /// The ruin set's own id is taken from the asset id that SetID resolves.
         /// </summary>
-        public IngameRuinSetAsset(string id, Data.RuinSets.IngameRuinSet ruinSetAsset) {
+        public IngameRuinSetAsset(string id, SharedData.Data.RuinSets.IngameRuinSet ruinSetAsset) {
             ruinSet = ruinSetAsset;
             SetID(id);
             ruinSet.id = this.id;
@@ -26,7 +26,7 @@ namespace Assets {
         }
     }
 
-    public class IngameEventContainerAsset : SharedData.Asset {
+    public class IngameEventContainerAsset : Asset {
         public Data.IngameEventContainer ingameEventContainer;
         /// <summary>
         /// The container is built from the event chains before SetID, and its id is copied

@@ -1,5 +1,4 @@
 using OdinSerializer;
-using OdinSerializer.Utilities;
 using System;
 using System.Collections.Generic;
 using System.IO;

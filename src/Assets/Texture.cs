@@ -2,11 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using OdinSerializer;
-using Prinolix;
-using Prinolix.Data;
-using Prinolix.Singletons;
-using Prinolix.Utils;
-using Prinolix.Utils.Misc;
 using Unity.Mathematics;
 using UnityEngine;
 
@@ -15,7 +10,7 @@ namespace Assets {
     /// Holds one texture as its raw pixel bytes plus the size, format and flags needed to rebuild
     /// an identical Texture2D.
     /// </summary>
-    public class TextureAsset : SharedData.Asset {
+    public class TextureAsset : Asset {
         public byte[] rawData;
         public int width;
         public int height;
@@ -105,7 +100,7 @@ namespace Assets {
     /// Three packed maps share one id, and the Tooltip attributes document the channel layout
     /// expected by the shader.
     /// </summary>
-    public class GenericTextureAsset : SharedData.Asset {
+    public class GenericTextureAsset : Asset {
         [Tooltip("RGB: Albedo + Specular Color")]
         public TextureAsset tex0;
         [Tooltip("RG: Normals,\r\nB: Smoothness,\r\nA: Metallic")]
@@ -179,7 +174,7 @@ namespace Assets {
     /// <summary>
     /// A single-channel alpha map is wrapped here so it gets its own asset type and id.
     /// </summary>
-    public class GenericAlphaTextureAsset : SharedData.Asset {
+    public class GenericAlphaTextureAsset : Asset {
         [Tooltip("R: Alpha")]
         public TextureAsset tex0;
 
@@ -227,7 +222,7 @@ namespace Assets {
         }
     }
 
-    public class EffectTextureAsset : SharedData.Asset {
+    public class EffectTextureAsset : Asset {
         public TextureAsset tex0;
 
         public EffectTextureAsset(string stringID, Texture2D texture0) : base(stringID) {
@@ -279,7 +274,7 @@ namespace Assets {
     /// <summary>
     /// A two-map set for leaves, with the masks packed into the alpha and blue channels.
     /// </summary>
-    public class LeavesTextureAsset : SharedData.Asset {
+    public class LeavesTextureAsset : Asset {
         [Tooltip("RGB: Albedo, A: Flower-/Fruitmask")]
         public TextureAsset tex0;
         [Tooltip("RG: Normals,\r\nB: Decaymask,\r\nA: Branches")]
@@ -337,7 +332,7 @@ namespace Assets {
     /// <summary>
     /// A two-map set for opaque vegetation, where only albedo and normal channels are used.
     /// </summary>
-    public class OpaqueVegetationTextureAsset : SharedData.Asset {
+    public class OpaqueVegetationTextureAsset : Asset {
         [Tooltip("RGB: Albedo, A: n/a")]
         public TextureAsset tex0;
         [Tooltip("RG: Normals,\r\nB: n/a,\r\nA: n/a")]
@@ -395,7 +390,7 @@ namespace Assets {
     /// <summary>
     /// In the tooltip for tex1, alpha also carries the alphaclip and emission flags.
     /// </summary>
-    public class TerrainTextureAsset : SharedData.Asset {
+    public class TerrainTextureAsset : Asset {
         [Tooltip("RGB: Albedo + Specular Color,\r\nA: Ambient Occlusion")]
         public TextureAsset tex0;
         [Tooltip("RG: Normals,\r\nB: Smoothness,\r\nA: Metallic + Alphaclip + Emission")]
@@ -458,7 +453,7 @@ namespace Assets {
     /// Terrain zone made of a height map, three packed data maps and vector metadata about the
     /// layout.
     /// </summary>
-    public class ZoneAsset : SharedData.Asset {
+    public class ZoneAsset : Asset {
         [Tooltip("R: Height")]
         public TextureAsset height;
         [Tooltip("RG: Normals,\r\nB: Ambient Occlusion,\r\nA: n/a")]
@@ -570,7 +565,7 @@ namespace Assets {
                 [Tooltip("Position of the ruin set")]
                 public Vector2 position;
                 [Tooltip("Size of the ruin set")]
-                public Data.RuinSets.IngameRuinSet.RuinSetSize size;
+                public SharedData.Data.RuinSets.IngameRuinSet.RuinSetSize size;
             }
 
             [Serializable]
@@ -614,7 +609,7 @@ namespace Assets {
 
             public RuinSet[] ruinSets;
 
-            public Data.RuinSets.IngameRuinSet.RoadAnchor[] roadAnchors;
+            public SharedData.Data.RuinSets.IngameRuinSet.RoadAnchor[] roadAnchors;
 
             /// <summary>
             /// DEPRECATED_STRING is the marker text that goes with the deprecated flag.
@@ -627,7 +622,7 @@ namespace Assets {
     /// <summary>
     /// Stores a sprite as a rectangle and pivot over its own full copy of the source texture.
     /// </summary>
-    public class SpriteAsset : SharedData.Asset {
+    public class SpriteAsset : Asset {
         public Rect rect;
         public Vector2 pivot;
         public TextureAsset texture;

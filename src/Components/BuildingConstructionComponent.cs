@@ -1,7 +1,6 @@
 using Data;
 using Generator;
-using PropertyAttribute = PropertyAttribute;
-using StringIDAttribute = StringIDAttribute;
+using PropertyAttribute = UnityEngine.PropertyAttribute;
 using StringIDType = StringIDAttribute.StringIDType;
 
 namespace Components

@@ -1,8 +1,7 @@
 using Data;
 using UnityEngine;
 using Generator;
-using PropertyAttribute = PropertyAttribute;
-using StringIDAttribute = StringIDAttribute;
+using PropertyAttribute = UnityEngine.PropertyAttribute;
 using StringIDType = StringIDAttribute.StringIDType;
 
 namespace Components

@@ -1,8 +1,7 @@
 using Components;
 using Generator;
 using Data;
-using PropertyAttribute = PropertyAttribute;
-using StringIDAttribute = StringIDAttribute;
+using PropertyAttribute = UnityEngine.PropertyAttribute;
 using StringIDType = StringIDAttribute.StringIDType;
 
 namespace Components

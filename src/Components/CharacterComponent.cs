@@ -1,6 +1,4 @@
 using Generator;
-using GenerateHashAttribute = GenerateHashAttribute;
-using StringIDAttribute = StringIDAttribute;
 using StringIDType = StringIDAttribute.StringIDType;
 
 namespace Components

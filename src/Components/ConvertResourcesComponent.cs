@@ -1,7 +1,6 @@
 using System;
 using Generator;
 using Data;
-using PlayerServices;
 using Service;
 using UnityEngine;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Leopotam.EcsLite;
 using Service;
 using Service.Data;
+using Generator;
 
 namespace Components
 {

@@ -1,10 +1,7 @@
 using System;
 using Generator;
-using PlayerServices;
-using Pug.UnityExtensions;
 using UnityEngine;
 using OdinSerializer;
-using Pug.Flags.Generator;
 
 namespace Components
 {

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Service;
-using ECS.Utils;
-using EcsGame.Service.Data;
 using Generator;
 
 namespace Components
@@ -43,6 +41,15 @@ namespace Components
             var (component, componentBit) = bitmaskInfo;
 
             return IsComponentDirty(component, componentBit);
+        }
+
+        /// <summary>
+        /// True when the bit is set in the component mask with the given index (0 is c1, 1 is c2).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public unsafe bool IsComponentDirty(int component, ulong componentBit)
+        {
+            return (componentsBitMask[component] & componentBit) != 0;
         }
     }
 }

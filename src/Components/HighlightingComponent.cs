@@ -1,5 +1,4 @@
 using Generator;
-using Service.Highlighting;
 using UnityEngine;
 
 namespace Components

@@ -28,6 +28,6 @@ namespace Components
         /// Underscored fields are only set when a GameObject backs the entity.
         /// </summary>
         [CanBeNull] public GameObject _gameObject;
-        [CanBeNull] public Renderer[] _renderers;
+        [CanBeNull] public UnityEngine.Renderer[] _renderers;
     }
 }

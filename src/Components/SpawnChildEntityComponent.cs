@@ -35,7 +35,7 @@ namespace Components
         /// Definitions are picked from this list when spawning.
         /// </summary>
         [Tooltip("Entity definitions that can be spawned.")]
-        [StringIDAttribute(type: StringIDAttribute.StringIDType.EntityDefinition, false)]
+        [StringIDAttribute(idType: StringIDAttribute.StringIDType.EntityDefinition, false)]
         public int[] entityDefinitions;
         
         [Tooltip("Amount of child entities to spawn")]

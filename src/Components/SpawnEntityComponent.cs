@@ -15,7 +15,7 @@ namespace Components
         [Serializable]
         public struct SpawnEntityData
         {
-            [StringIDAttribute(type: StringIDAttribute.StringIDType.EntityDefinition, false)]
+            [StringIDAttribute(idType: StringIDAttribute.StringIDType.EntityDefinition, false)]
             [Tooltip("The EntityDefinition that will be spawned")]
             public int entityDefinitionID;
 
@@ -23,7 +23,7 @@ namespace Components
             /// None means no technology gate.
             /// </summary>
             [Tooltip("If set, this is the technology that is needed to spawn the entity. i.e. i.e. Player can only build the buggy, if the buggy technology is available. If not set, entity will be spawned once all other criteria are met")]
-            [StringIDAttribute(type: StringIDAttribute.StringIDType.Technology, false, allowNone = true)]
+            [StringIDAttribute(idType: StringIDAttribute.StringIDType.Technology, false, allowNone = true)]
             public int neededTechnology;
         }
 

@@ -10,7 +10,7 @@ namespace Components
         /// <summary>
         /// None is not allowed; a trading post needs a trader.
         /// </summary>
-        [StringIDAttribute(type: StringIDAttribute.StringIDType.Trader, allowNone: false)]
+        [StringIDAttribute(idType: StringIDAttribute.StringIDType.Trader, allowNone: false)]
         public int traderID;
     }
 }

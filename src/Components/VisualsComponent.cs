@@ -13,7 +13,7 @@ namespace Components
     [Generator.EZComponent(world: "EZVegetationWorld", order: 5)]
     public struct VisualsComponent
     {
-        [StringIDAttribute(type: StringIDAttribute.StringIDType.Mesh, allowNone: false)]
+        [StringIDAttribute(idType: StringIDAttribute.StringIDType.Mesh, allowNone: false)]
         public int meshAssetID;
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Graph.EventGraph;
-using HandPainted;
 using UnityEngine;
 using UnityEngine.Serialization;
 

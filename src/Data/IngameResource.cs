@@ -1,5 +1,5 @@
 using System;
-using Assets.ZoneAsset.MetaData;
+using static Assets.ZoneAsset.MetaData;
 using Data;
 using UnityEngine;
 
@@ -73,11 +73,11 @@ namespace Data
         public float pricePerUnit;
 
         [Tooltip("The mesh that is used when the resource is being carried around If set to \"none\", no mesh will be used.")] 
-        [StringIDAttribute(type: StringIDAttribute.StringIDType.Mesh, allowNone: true)]
+        [StringIDAttribute(idType: StringIDAttribute.StringIDType.Mesh, allowNone: true)]
         public int carryMesh;
 
         [Tooltip("The settler animation that is used when the resource is being carried around. If set to \"none\", the default walk animation will be used.")]
-        [StringIDAttribute(type: StringIDAttribute.StringIDType.Animation, allowNone: true)]
+        [StringIDAttribute(idType: StringIDAttribute.StringIDType.Animation, allowNone: true)]
         public int carryAnimation;
         
         public UI ui;

@@ -31,7 +31,7 @@ namespace Data
         /// <summary>
         /// Unit definition that represents this character in game.
         /// </summary>
-        [StringIDAttribute(type: StringIDAttribute.StringIDType.EntityDefinition, false)]
+        [StringIDAttribute(idType: StringIDAttribute.StringIDType.EntityDefinition, false)]
         public int correspondingUnit;
     }
 }

@@ -1,4 +1,3 @@
-using StringIDAttribute = StringIDAttribute;
 using StringIDType = StringIDAttribute.StringIDType;
 
 namespace Data

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Serialization;
-using StringIDAttribute = StringIDAttribute;
 using StringIDType = StringIDAttribute.StringIDType;
 
 namespace Data

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Components;
 using UnityEngine;
-using DetailMeshIDAttribute = DetailMeshIDAttribute;
-using GenerateHash = GenerateHashAttribute;
-using StringIDAttribute = StringIDAttribute;
 using StringIDType = StringIDAttribute.StringIDType;
 #pragma warning disable CS0649 //Variable is declared but never assigned to
 

@@ -1,5 +1,4 @@
 using System;
-using TechTreeEntities;
 using GraphTools;
 using JetBrains.Annotations;
 using NewGraph;

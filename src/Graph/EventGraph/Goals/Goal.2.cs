@@ -28,7 +28,7 @@ namespace Graph.EventGraph.Goals
         [StringID(StringIDAttribute.StringIDType.EntityDefinition)]
         public int entityDefinition;
         
-        [GraphLoca]
+        [GraphLoca(GraphLocaHashType.Name)]
         [GraphDisplay] 
         public int locaKey;
         
@@ -225,7 +225,7 @@ namespace Graph.EventGraph.Goals
         [StringID(StringIDAttribute.StringIDType.Resource)]
         public List<int> targetResources;
 
-        [GraphLoca][GraphDisplay]
+        [GraphLoca(GraphLocaHashType.Name)][GraphDisplay]
         public int optionalLocaText;
         public override int Target => targetCount;
     }
@@ -280,7 +280,7 @@ namespace Graph.EventGraph.Goals
     public class TechBranchLevelGoal : IntGoal
     {
         [Tooltip("The technology branch to check the level of") ][GraphDisplay]
-        public Technology.TechnologyBranch techBranch;
+        public global::Data.Technology.TechnologyBranch techBranch;
         
         [Tooltip("The target level for the given technology branch") ][GraphDisplay]
         public int targetLevel;

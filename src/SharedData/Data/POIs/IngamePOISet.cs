@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Components;
 using Graph.POIGraph;
 using Graph.POIGraph.Data;
-using HandPainted;
 using OdinSerializer;
 using SharedData.Data.RuinSets;
 using SharedData.Data.Expeditions;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Graph.POIGraph.Data;
-using HandPainted;
 using Unity.Mathematics;
 using UnityEngine;
 
