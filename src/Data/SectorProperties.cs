@@ -91,14 +91,14 @@ namespace Data
         }
 
         /// <summary>
-        /// The existing array is copied into a new HashSet, so this array must not be null. A null
-        /// other array is treated as empty.
+        /// The existing array is copied into a new HashSet. A null array on either side, such as
+        /// in a fresh slot that ModSectorProperties adds, is treated as empty.
         /// </summary>
         void AddInternal<T>(ref T[] thisList, T[] otherList)
         {
             // For the exclusion group classes, equality is by reference, so two groups with
             // identical contents are both kept.
-            var newSet = new HashSet<T>(thisList);
+            var newSet = thisList != null ? new HashSet<T>(thisList) : new HashSet<T>();
             var otherCount = otherList != null ? otherList.Length : 0;
             for (int i = 0; i < otherCount; ++i)
             {

@@ -192,6 +192,7 @@ namespace Modsettings
             maxDB_UICLICK = other.maxDB_UICLICK;
             maxDB_Geiger = other.maxDB_Geiger;
             maxDB_Rain = other.maxDB_Rain;
+            maxDB_Sandstorm = other.maxDB_Sandstorm;
 
             buildingDetectRadius = other.buildingDetectRadius;
             buildingAmbientMinDistance = other.buildingAmbientMinDistance;

@@ -198,6 +198,10 @@ namespace Modsettings
         [System.Serializable]
         public class BasicEventSettings
         {
+            public BasicEventSettings()
+            {
+            }
+
             /// <summary>
             /// difficultyFactors is a struct, so it is copied here.
             /// </summary>
@@ -276,6 +280,10 @@ namespace Modsettings
         [System.Serializable]
         public class RadiationEventSettings : BasicEventSettings
         {
+            public RadiationEventSettings()
+            {
+            }
+
             public RadiationEventSettings(RadiationEventSettings other) : base(other)
             {
                 radiationTargetForPlayTime = other.radiationTargetForPlayTime;
@@ -326,6 +334,10 @@ namespace Modsettings
         [System.Serializable]
         public class SicknessEventSettings : BasicEventSettings
         {
+            public SicknessEventSettings()
+            {
+            }
+
             public SicknessEventSettings(SicknessEventSettings other) : base(other)
             {
                 settlerHealthDurationFactor = other.settlerHealthDurationFactor;

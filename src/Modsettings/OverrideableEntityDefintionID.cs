@@ -14,14 +14,14 @@ namespace Modsettings
         public int entityDefinition;
 
         /// <summary>
-        /// This method reads this.overwrite and writes into other, the reverse of
-        /// OverrideableResourceID.ApplyFrom.
+        /// Only other's flag is checked, so this instance's value is kept unless other asks to
+        /// overwrite, as in OverrideableResourceID.ApplyFrom.
         /// </summary>
         public void ApplyFrom(OverrideableEntityDefintionID other)
         {
-            if (this.overwrite)
+            if (other.overwrite)
             {
-                other.entityDefinition = this.entityDefinition;
+                this.entityDefinition = other.entityDefinition;
             }
         }
     }

@@ -13,13 +13,14 @@ namespace Modsettings
         public int resourceSlotId;
 
         /// <summary>
-        /// This method reads this.overwrite and writes into other, not the other way round.
+        /// Only other's flag is checked, so this instance's value is kept unless other asks to
+        /// overwrite.
         /// </summary>
         public void ApplyFrom(OverrideableResourceSlot other)
         {
-            if (this.overwrite)
+            if (other.overwrite)
             {
-                other.resourceSlotId = this.resourceSlotId;
+                this.resourceSlotId = other.resourceSlotId;
             }
         }
     }

@@ -45,9 +45,9 @@ namespace Modsettings
 			    {
 			        byte roadType = other.roadTypes[i].roadType;
 
-			        // The flag is read from this object, not from the mod, so a known type is only
-			        // replaced if the base set allows it.
-			        if(this.overwriteCost || !mergedRoadTypes.ContainsKey(roadType))
+			        // The flag is read from the mod, so a known type is only replaced if the mod asks
+			        // to overwrite its cost.
+			        if(other.overwriteCost || !mergedRoadTypes.ContainsKey(roadType))
 			        {
 						 mergedRoadTypes[roadType] = other.roadTypes[i];
 						 highestRoadType = Mathf.Max(highestRoadType, roadType);
