@@ -10,7 +10,7 @@ namespace Assets {
         public IngameTraderAsset(string id, Data.IngameTrader trader) {
             this.trader = trader;
             SetID(id);
-            trader.traderID = this.id;
+            this.trader.traderID = this.id;
             // An id with no underscore makes LastIndexOf return -1, and Remove throws.
             var categoryID = id.Remove(id.LastIndexOf("_"));
             this.trader.categoryID = StringToID.ToID(categoryID);
@@ -26,7 +26,7 @@ namespace Assets {
         public IngameCharacterAsset(string id, Data.IngameCharacter character) {
             this.character = character;
             SetID(id);
-            character.characterId = this.id;
+            this.character.characterId = this.id;
         }
     }
 

@@ -656,9 +656,9 @@ namespace Assets {
         }
 
         public static Sprite ToUnity(SpriteAsset asset) {
-            // The pivot is passed on unchanged, even though Sprite.Create reads the pivot as
-            // normalized while sprite.pivot is given in pixels.
-            Sprite sprite = Sprite.Create(asset.texture.ToUnity(), asset.rect, asset.pivot);
+            // Sprite.Create reads the pivot as normalized while sprite.pivot is given in pixels, so
+            // the stored pivot is divided by the rect's size.
+            Sprite sprite = Sprite.Create(asset.texture.ToUnity(), asset.rect, new Vector2(asset.pivot.x / asset.rect.width, asset.pivot.y / asset.rect.height));
             sprite.name = asset.stringID;
             return sprite;
         }
