@@ -41,9 +41,8 @@ public static class EcsEntityType {
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static bool IsBuilding(this EcsWorld world, int entity) {
-        // HasTagAll tests bits, so for types that are not single bits, an entity of another type
-        // whose bits cover these bits also matches. Example: RESOURCE (3) covers BUILDING (1) and
-        // SETTLER (2).
+        // HasTagAll compares the type in the low 4 bits as a whole number, so RESOURCE (3) does
+        // not match BUILDING (1) or SETTLER (2); the flag bits above must all be set.
         return world.HasTagAll(entity, BUILDING);
     }
     [MethodImpl(MethodImplOptions.AggressiveInlining)]

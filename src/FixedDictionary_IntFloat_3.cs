@@ -157,7 +157,6 @@ public unsafe struct FixedDictionary_IntFloat_3 {
             }
         }
 
-        string.Format("[{0}] : [{1}]", Count, valuesString);
-        return "[" + base.ToString() + "]:";
+        return string.Format("[{0}] : [{1}]", Count, valuesString);
     }
 }

@@ -110,18 +110,17 @@ namespace Components
 
 
         /// <summary>
-        /// The null checks look at the input arrays while the comparison uses outputs, so a null
-        /// outputResources still throws here.
+        /// Null output arrays only match null output arrays.
         /// </summary>
         public bool SameOutputResourcesTypesAs(ConvertResourceRecipe other)
         {
-            if (other.inputResources == null)
+            if (other.outputResources == null)
             {
                 // Check both are null
-                return inputResources == null;
+                return outputResources == null;
             }
 
-            if (inputResources == null)
+            if (outputResources == null)
             {
                 return false;
             }

@@ -84,8 +84,9 @@ namespace Components
 		/// </summary>
 		public readonly bool IsSlotEmpty(int slot) => slots[slot].Amount == 0;
 		
-		public void Init()
+		public void Init(int entity)
 		{
+			this.entity = entity;
 			// Allocates only when missing, so slots already loaded from a save are kept even if
 			// the counts have changed.
 			if (slots == null || slots.Length == 0)

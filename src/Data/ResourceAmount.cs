@@ -32,7 +32,7 @@ namespace Data
 
         public int GetHashCode(CategoryAmount obj)
         {
-            return HashCode.Combine(categoryID, amount);
+            return HashCode.Combine(obj.categoryID, obj.amount);
         }
     }
 
