@@ -53,8 +53,8 @@ public class StructQueue<T> where T : unmanaged
     {
         lock (lockObject)
         {
-            // The local count shadows the field. The later reset clears only that local, so the
-            // field keeps its value after the flush.
+            // The local count shadows the field only inside the loop, so the reset after it clears
+            // the field and the queue is empty after the flush.
             for (int i = 0, count = this.count; i < count; i++)
             {
                 logic.Invoke(data[i]);
