@@ -1,4 +1,5 @@
 using System;
+using Generator;
 
 namespace Components
 {
@@ -6,6 +7,10 @@ namespace Components
     /// The entity definition an entity was made from, with its type tag.
     /// </summary>
     [Serializable]
+    [EZComponent("EZEcsWorld", 12, DontExposeToUnity = true)]
+    [EZComponent("EZVegetationWorld", 12, DontExposeToUnity = true)]
+    [EZComponent("EZInterWorld", 12, DontExposeToUnity = true)]
+    [EZComponent("EZMiscWorld", 12, DontExposeToUnity = true)]
     public struct EntityDefinitionComponent
     {
         public int entityDefinitionID;
