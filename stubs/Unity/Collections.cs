@@ -22,8 +22,6 @@ namespace Unity.Collections
             buffer = new T[length];
         }
 
-        public int Length => buffer?.Length ?? 0;
-
         public T this[int index]
         {
             get => buffer[index];
@@ -31,8 +29,6 @@ namespace Unity.Collections
         }
 
         public Span<T> AsSpan() => buffer;
-
-        public T[] ToArray() => (T[])buffer.Clone();
 
         public void Dispose()
         {

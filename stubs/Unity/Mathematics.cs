@@ -9,8 +9,6 @@ namespace Unity.Mathematics
     {
         public float x;
         public float y;
-
-        public float2(float x, float y) { this.x = x; this.y = y; }
     }
 
     [Serializable]
@@ -31,7 +29,6 @@ namespace Unity.Mathematics
         public static float3 operator -(float3 a, float3 b) => new float3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static float3 operator *(float3 a, float3 b) => new float3(a.x * b.x, a.y * b.y, a.z * b.z);
         public static float3 operator /(float3 a, float3 b) => new float3(a.x / b.x, a.y / b.y, a.z / b.z);
-        public static float3 operator -(float3 a) => new float3(-a.x, -a.y, -a.z);
 
         public override string ToString() => $"float3({x}f, {y}f, {z}f)";
     }
@@ -65,8 +62,6 @@ namespace Unity.Mathematics
     {
         public int x;
         public int y;
-
-        public int2(int x, int y) { this.x = x; this.y = y; }
     }
 
     [Serializable]
@@ -75,8 +70,6 @@ namespace Unity.Mathematics
         public int x;
         public int y;
         public int z;
-
-        public int3(int x, int y, int z) { this.x = x; this.y = y; this.z = z; }
     }
 
     [Serializable]
@@ -86,8 +79,6 @@ namespace Unity.Mathematics
         public int y;
         public int z;
         public int w;
-
-        public int4(int x, int y, int z, int w) { this.x = x; this.y = y; this.z = z; this.w = w; }
     }
 
     [Serializable]
@@ -119,8 +110,6 @@ namespace Unity.Mathematics
     public struct quaternion
     {
         public float4 value;
-
-        public quaternion(float x, float y, float z, float w) { value = new float4(x, y, z, w); }
     }
 
     /// <summary>

@@ -6,7 +6,6 @@ namespace UnityEngine
 {
     public abstract class PropertyAttribute : Attribute
     {
-        public int order { get; set; }
     }
 
     public class TooltipAttribute : PropertyAttribute

@@ -15,8 +15,6 @@ namespace UnityEngine
         }
 
         internal virtual void Release() { }
-
-        public override string ToString() => name ?? GetType().Name;
     }
 
     public class Component : Object
@@ -25,12 +23,7 @@ namespace UnityEngine
         public Transform transform => gameObject?.transform;
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
-
-    public class MonoBehaviour : Behaviour { }
+    public class MonoBehaviour : Component { }
 
     public class Renderer : Component { }
 
@@ -57,15 +50,6 @@ namespace UnityEngine
             component.name = name;
             components.Add(component);
             return component;
-        }
-
-        public T GetComponent<T>()
-        {
-            foreach (var component in components)
-            {
-                if (component is T match) return match;
-            }
-            return default;
         }
 
         public T[] GetComponents<T>()
@@ -117,25 +101,13 @@ namespace UnityEngine
             newParent?.children.Add(this);
         }
 
-        public Vector3 position
-        {
-            get => parent == null ? localPosition : parent.TransformPoint(localPosition);
-            set => localPosition = parent == null ? value : parent.InverseTransformPoint(value);
-        }
+        public Vector3 position => parent == null ? localPosition : parent.TransformPoint(localPosition);
 
-        public Quaternion rotation
-        {
-            get => parent == null ? localRotation : parent.rotation * localRotation;
-            set => localRotation = parent == null ? value : Inverse(parent.rotation) * value;
-        }
+        public Quaternion rotation => parent == null ? localRotation : parent.rotation * localRotation;
 
         public Vector3 lossyScale => parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale);
 
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value);
-        }
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         public Vector3 localEulerAngles
         {
@@ -146,17 +118,6 @@ namespace UnityEngine
         public Vector3 TransformPoint(Vector3 point)
         {
             return Matrix4x4.TRS(position, rotation, lossyScale).MultiplyPoint3x4(point);
-        }
-
-        public Vector3 InverseTransformPoint(Vector3 point)
-        {
-            return Matrix4x4.TRS(position, rotation, lossyScale).inverse.MultiplyPoint3x4(point);
-        }
-
-        private static Quaternion Inverse(Quaternion q)
-        {
-            float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
-            return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
         }
     }
 
