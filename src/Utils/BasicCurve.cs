@@ -48,9 +48,9 @@ namespace Utils
 			if (input == lastInput)
 				return lastResult;
 
-			// Because Init stored the reciprocal, this multiplies by the configured scale: xScale
-			// 10 becomes 0.1, so input 5 gives xNew 50.
-			float xNew = input / xScale;
+			// Because Init stored the reciprocal, this divides by the configured scale: xScale
+			// 10 becomes 0.1, so input 5 gives xNew 0.5.
+			float xNew = input * xScale;
 
 			float result = 1 + (curve.Evaluate(xNew) * yFactor);
 

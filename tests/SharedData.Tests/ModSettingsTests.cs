@@ -209,7 +209,7 @@ public class ModSettingsTests
     [Fact]
     public void BasicCurveScalesItsInputAndAddsOne()
     {
-        var curve = new Utils.BasicCurve { xScale = 10f, yFactor = 2f, curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(100, 1)) };
+        var curve = new Utils.BasicCurve { xScale = 10f, yFactor = 2f, curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1)) };
         curve.Init();
 
         Assert.Equal(0f, curve.Calculate(0f));
