@@ -45,8 +45,7 @@ public class ChecksumUtility {
         if((checks & ODIN_SERIALIZE) > 0) {
             IEnumerable<MemberInfo> attributedMembers = type.GetMembers(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(m => m.GetCustomAttribute<OdinSerializer.OdinSerializeAttribute>() != null);
-            // The attributed members are appended twice, so each one adds to the sum twice.
-            members = members.Concat(attributedMembers).Concat(attributedMembers);
+            members = members.Concat(attributedMembers);
         }
 
         foreach(MemberInfo member in members) {
@@ -78,12 +77,12 @@ public class ChecksumUtility {
         }
         else if(type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) {
             foreach(var item in (IEnumerable)value) {
-                checksum += CalculateChecksum(item, ODIN_SERIALIZE | EZ_ATTRIB);
+                checksum += CalculateChecksumForValue(item);
             }
         }
         else if(type.IsGenericType && type.GetGenericTypeDefinition() == typeof(HashSet<>)) {
             foreach(var item in (IEnumerable)value) {
-                checksum += CalculateChecksum(item, ODIN_SERIALIZE | EZ_ATTRIB);
+                checksum += CalculateChecksumForValue(item);
             }
         }
         else if(value is IDictionary dictionary) {
@@ -94,7 +93,7 @@ public class ChecksumUtility {
         }
         else if(value is IEnumerable enumerable) {
             foreach(var item in enumerable) {
-                checksum += CalculateChecksum(item, ODIN_SERIALIZE | EZ_ATTRIB);
+                checksum += CalculateChecksumForValue(item);
             }
         }
         else if(type.IsValueType) {

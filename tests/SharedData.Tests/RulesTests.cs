@@ -26,7 +26,11 @@ public class RulesTests
         Assert.Equal(Checksum(new Tracked(1, 2, 3)), Checksum(new Tracked(1, 2, 99)));
         Assert.NotEqual(Checksum(new Tracked(1, 2, 3)), Checksum(new Tracked(1, 5, 3)));
         Assert.NotEqual(Checksum(new Tracked(1, 2, 3)), Checksum(new Tracked(4, 2, 3)));
-        Assert.Equal(Checksum(new Tracked(1, 2, 3)), ChecksumUtility.CalculateChecksum(new Tracked(1, 7, 3), 0) + 2u * 2u);
+        Assert.Equal(Checksum(new Tracked(1, 2, 3)), ChecksumUtility.CalculateChecksum(new Tracked(1, 7, 3), 0) + 2u);
+        Assert.NotEqual(Checksum(new Tracked(1, 0, 3)), Checksum(new Tracked(1, int.MinValue, 3)));
+        Assert.NotEqual(Checksum(new UISettings { mainMenuVisual = new List<int> { 10, 20 } }), Checksum(new UISettings { mainMenuVisual = new List<int> { 11, 20 } }));
+        var cameras = new Dictionary<string, Graph.POIGraph.Data.Transform> { ["intro"] = new Graph.POIGraph.Data.Transform(Vector3.one, Vector3.zero) };
+        Assert.NotEqual(Checksum(new SharedData.Data.POIs.IngamePOISet { cameraPositions = cameras }), Checksum(new SharedData.Data.POIs.IngamePOISet()));
         var settings = new Settlers();
         var before = Checksum(settings);
         settings.resourceSpawning.Add(new ResourceConsumption { resourceID = 3, adultAmountPerSecond = 1f });
