@@ -55,9 +55,7 @@ public static class Extensions {
     }
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static bool HasBitsSome(this int currentBitmask, int bitmask) {
-        // Tests for a positive result, not a non-zero one. If the mask includes bit 31, the AND
-        // result can be negative and the method returns false even when that bit is set.
-        return (currentBitmask & bitmask) > 0;
+        return (currentBitmask & bitmask) != 0;
     }
 
     /* Needed to not leak curry parameters */

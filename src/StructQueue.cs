@@ -35,10 +35,8 @@ public class StructQueue<T> where T : unmanaged
                 Array.Resize(ref data,capacity * 2);
                 capacity *= 2;
             }
+            data[currentIndex] = newData;
         }
-        // The write happens outside the lock, so a concurrent resize can copy the array before
-        // this slot is filled.
-        data[currentIndex] = newData;
     }
 
     public void Clear()

@@ -849,7 +849,7 @@ public class MeshAsset : Asset
                                 var colorSRGB = LinearColorToSRGB(_color[j]);
                                 uint posterColor = CompressColor(colorSRGB); //Poster vertex colors (3 bits per chanel) For per pixel lighting
                                 compactedMesh.misc[j] = (math.clamp((uint)_textureID[j], 0, 2047u)) //0-11: Texture ID
-                                    | (math.clamp((uint)_alphaTextureID[j], 0, 2047u) << 11) //11-20: AlphaTexture ID
+                                    | (math.clamp((uint)_alphaTextureID[j], 0, 255u) << 11) //11-18: AlphaTexture ID
                                     | (posterColor << 20); //21-32: VertexColor
 
                                 compactedMesh.alphaUV[j] = (math.f32tof16(_alphaUV[j].x)) | (math.f32tof16(_alphaUV[j].y) << 16);
@@ -916,7 +916,7 @@ public class MeshAsset : Asset
                                 compactedMesh.normalAndTangent[j] = EncodeNormalAndTangent(normalFloat3, tangentFloat3, _tangent[j].w < 0.0f);
                                 compactedMesh.uv[j] = (math.f32tof16(_uv[j].x)) | (math.f32tof16(_uv[j].y) << 16);
                                 compactedMesh.misc[j] = (math.clamp((uint)_textureID[j], 0, 2047u)) //0-11: Texture ID
-                                    | (math.clamp((uint)_alphaTextureID[j], 0, 2047u) << 11) //11-20: AlphaTexture ID
+                                    | (math.clamp((uint)_alphaTextureID[j], 0, 255u) << 11) //11-18: AlphaTexture ID
                                     | (((uint)meshBulk.flags[j]) << 19); //20: Flags
 
                                 compactedMesh.alphaUV[j] = (math.f32tof16(_alphaUV[j].x)) | (math.f32tof16(_alphaUV[j].y) << 16);

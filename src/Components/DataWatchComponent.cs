@@ -143,6 +143,7 @@ namespace Components
                 }
             }
 
+            checkForRemovalAfterExecution = false;
             UpdateInterests();
         }
         

@@ -229,12 +229,12 @@ namespace Components
         }
 
         /// <summary>
-        /// The malus counts as active only when it differs from 1.
+        /// The malus counts as active only when it differs from 0.
         /// </summary>
         public void SetConstructionMalusFactor(float malus)
         {
             constructionMalusFactor._SetDeBuffInfluence(malus);
-            constructionMalusFactor._SetActive(malus != 1f);
+            constructionMalusFactor._SetActive(malus != 0f);
             
             RecalculateCurrentOverallFactor();
         }
@@ -283,7 +283,7 @@ namespace Components
 
         /// <summary>
         /// Deactivates street and warehouse buffs and resets factors to neutral; only with
-        /// initInfluencesToDefault are the influences themselves reset, construction malus to 1.
+        /// initInfluencesToDefault are the influences themselves reset, construction malus to 0.
         /// </summary>
         public void _Init(int ownerEntity, bool initInfluencesToDefault = false)
         {
@@ -294,8 +294,8 @@ namespace Components
             {
                 hasWarehouseInRadius.deBuffInfluence = 0;
                 hasStreet.deBuffInfluence = 0;
-                cellProductionFactor.deBuffInfluence = 0;
-                constructionMalusFactor.deBuffInfluence = 1f;
+                cellProductionFactor._SetDeBuffInfluence(0);
+                constructionMalusFactor._SetDeBuffInfluence(0f);
             }
             
             baseValue = 0f;

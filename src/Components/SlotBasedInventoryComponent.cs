@@ -379,7 +379,7 @@ namespace Components
 			int result = 0;
 
 			// iterate over all slots
-			for (int i = 0; i < slotCount; i++)
+			for (int i = 0; i < TotalSlotCount; i++)
 			{
 				var a = GetSlotData(i);
 				if (a.ResourceID == resourceID)

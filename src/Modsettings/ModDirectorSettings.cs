@@ -289,6 +289,7 @@ namespace Modsettings
                 radiationTargetForPlayTime = other.radiationTargetForPlayTime;
                 maxRadiationSeason = other.maxRadiationSeason;
                 radiationStormIncrementRate = other.radiationStormIncrementRate;
+                zoneRadiationAmountRandomization = other.zoneRadiationAmountRandomization;
             }
 
             /// <summary>
@@ -308,7 +309,7 @@ namespace Modsettings
 
             /// <summary>
             /// The curve is taken from right here too, even when subtracting.
-            /// zoneRadiationAmountRandomization is not included in merging or copying.
+            /// zoneRadiationAmountRandomization is not included in merging.
             /// </summary>
             public static RadiationEventSettings operator -(RadiationEventSettings left, RadiationEventSettings right)
             {

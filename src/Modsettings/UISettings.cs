@@ -135,9 +135,11 @@ namespace Modsettings
                 cellRemoval = other.cellRemoval;
             }
 
-            // Unlike the other fields this one always replaces the list, so other.mainMenuVisual
-            // must not be null or the constructor throws.
-            mainMenuVisual = new List<int>(other.mainMenuVisual);
+            // An unset or empty list counts as "not set" too, so the current visuals are kept.
+            if (other.mainMenuVisual != null && other.mainMenuVisual.Count > 0)
+            {
+                mainMenuVisual = new List<int>(other.mainMenuVisual);
+            }
         }
 
         /// <summary>

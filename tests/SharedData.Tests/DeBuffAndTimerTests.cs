@@ -35,6 +35,8 @@ public class DeBuffAndTimerTests
         Assert.Equal(0.5f, debuff.GetAdditiveBuff((Buff)1));
         Assert.Equal(0f, debuff.GetAdditiveBuff((Buff)2));
         Assert.Equal(15f, debuff.CurrentFactor, 4);
+        debuff.SetConstructionMalusFactor(1f);
+        Assert.Equal(0f, debuff.CurrentFactor);
 
         var upgraded = new DeBuffComponent();
         upgraded._Init(6, true);
@@ -42,6 +44,10 @@ public class DeBuffAndTimerTests
         debuff.Upgrade(upgraded);
         Assert.True(debuff.IsBuffActiveStreet());
         Assert.Equal(0.4f, debuff.BuffValue_HasStreet);
+
+        debuff._Init(5, true);
+        debuff._SetBaseValue(10f);
+        Assert.Equal(10f * 1.5f, debuff.CurrentFactor, 4);
     }
 
     [Fact]

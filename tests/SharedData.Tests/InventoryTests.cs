@@ -69,6 +69,7 @@ public class InventoryTests
         Assert.Equal(15, inventory.GetTotalResourceAmountInInventory(Wood));
         Assert.True(inventory.IsSlotEmpty(2));
         Assert.Equal(99, inventory.GetSlotData(inventory.ItemStartSlot).ResourceID);
+        Assert.Equal(4, inventory.GetTotalResourceAmountInInventory(99));
         Assert.False(inventory.CanAddAmount(Wood, 16, 10, false));
         Assert.True(inventory.CanRemoveAmount(new ResourceAmount(Wood, 15)));
         Assert.False(inventory.CanRemoveAmount(Wood, 16));

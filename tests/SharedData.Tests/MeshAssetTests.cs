@@ -71,14 +71,22 @@ public class MeshAssetTests
     {
         var t = Triangle();
         var cutout = new RawMeshDataCutout(t.indices, t.position, t.bounds, t.normal, t.tangent, null, t.uv, t.ao, new[] { 1, 2, 3 }, t.color,
-            new[] { new Vector2(0.25f, 0), new Vector2(0, 0), new Vector2(0, 0) }, new[] { 7, 8, 9 });
-        var asset = MeshAsset.FromBytes(MeshAsset.ToBytes(MeshAsset.FromUnity("mesh_leaf", null, new[] { cutout }, null, null, null, null)));
+            new[] { new Vector2(0.25f, 0), new Vector2(0, 0), new Vector2(0, 0) }, new[] { 7, 8, 600 });
+        var decal = new RawMeshDataDecal(t.indices, t.position, t.bounds, t.normal, t.tangent, null, t.uv, new[] { 1, 2, 3 }, cutout.alphaUV, new[] { 7, 8, 300 }, new byte[] { 0, 0, 1 });
+        var asset = MeshAsset.FromBytes(MeshAsset.ToBytes(MeshAsset.FromUnity("mesh_leaf", null, new[] { cutout }, new[] { decal }, null, null, null)));
 
         var packed = asset.ToGPUCompressed().cutout[0];
 
         Assert.Equal(1u, packed.misc[0] & 0x7FF);
         Assert.Equal(7u, (packed.misc[0] >> 11) & 0x1FF);
         Assert.Equal(0x3400u, packed.alphaUV[0]);
+        // An alpha texture ID above 8 bits is clamped and leaves the colour and the decal flags alone.
+        Assert.Equal(255u, (packed.misc[2] >> 11) & 0x1FF);
+        Assert.Equal(0xFFFu, packed.misc[2] >> 20);
+        var decalMisc = asset.ToGPUCompressed().decal[0].misc;
+        Assert.Equal(255u, (decalMisc[2] >> 11) & 0xFF);
+        Assert.Equal(1u, decalMisc[2] >> 19);
+        Assert.Equal(0u, decalMisc[1] >> 19);
         Assert.Equal(1f, asset.ToUnity().cutout[0].bounds.max.y);
     }
 

@@ -29,6 +29,7 @@ public class ModSettingsTests
         baseSettings.sectorProperties.sectorProperties = new[] { new SectorProperties { zonesWithoutScrap = 1, allowedSlotResources = new[] { 5 } } };
         baseSettings.resources.resourceID.adult.resourceID = 100;
         baseSettings.audioSettings.windAudio = 7;
+        baseSettings.uiSettings.mainMenuVisual = new List<int> { 4 };
 
         var mod = PartialMod();
         mod.roads = new Roads { overwriteCost = true, roadTypes = new[] { Road(1, 99), Road(3, 30) } };
@@ -46,6 +47,7 @@ public class ModSettingsTests
         };
         mod.audioSettings = new ModAudio { maxDB_Sandstorm = -3f };
         mod.zoneHealth = new ZoneHealth { overrideDefaultZoneHealth = true, defaultZoneHealth = 0.8f };
+        mod.uiSettings = new UISettings { tutorialCharacterId = 9 };
 
         baseSettings.ApplyFrom(mod);
 
@@ -65,6 +67,8 @@ public class ModSettingsTests
         Assert.Equal(-3f, baseSettings.audioSettings.maxDB_Sandstorm);
         Assert.Equal(7, baseSettings.audioSettings.windAudio);
         Assert.Equal(0.8f, baseSettings.zoneHealth.defaultZoneHealth);
+        Assert.Equal(9, baseSettings.uiSettings.tutorialCharacterId);
+        Assert.Equal(new[] { 4 }, baseSettings.uiSettings.mainMenuVisual);
     }
 
     private static int[] Sorted(int[] values)
