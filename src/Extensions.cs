@@ -113,10 +113,10 @@ public static class Extensions {
     /// checked by IsSortedAscByResourceID, for this to mean "same resource types".
     /// </summary>
     public static bool SameResourceTypesInSortedArray(this ResourceAmount[] resAmounts, ResourceAmount[] other) {
-        int otherl = other.Length;
-        if (resAmounts.Length != otherl)
+        int otherLength = other.Length;
+        if (resAmounts.Length != otherLength)
             return false;
-        for (int i = 0; i < otherl; ++i) {
+        for (int i = 0; i < otherLength; ++i) {
             if (other[i].ResourceID != resAmounts[i].ResourceID)
                 return false;
         }

@@ -1245,15 +1245,15 @@ public class MeshAsset : Asset
                         mesh.SetIndexBufferData(meshBulk.indices, 0, 0, meshBulk.indices.Length, MeshUpdateFlags.DontValidateIndices);
 
                         mesh.subMeshCount = 1;
-                        var subemsh = new SubMeshDescriptor();
-                        subemsh.baseVertex = 0;
-                        subemsh.bounds = meshBulk.bounds;
-                        subemsh.indexCount = meshBulk.indices.Length;
-                        subemsh.indexStart = 0;
-                        subemsh.topology = MeshTopology.Triangles;
+                        var subMesh = new SubMeshDescriptor();
+                        subMesh.baseVertex = 0;
+                        subMesh.bounds = meshBulk.bounds;
+                        subMesh.indexCount = meshBulk.indices.Length;
+                        subMesh.indexStart = 0;
+                        subMesh.topology = MeshTopology.Triangles;
                         // DontRecalculateBounds keeps the imported bounds. The bounds are then
                         // also assigned to the mesh directly on the following lines.
-                        mesh.SetSubMesh(0, subemsh, MeshUpdateFlags.DontRecalculateBounds);
+                        mesh.SetSubMesh(0, subMesh, MeshUpdateFlags.DontRecalculateBounds);
 
                         mesh.bounds = meshBulk.bounds;
 
@@ -1344,13 +1344,13 @@ public class MeshAsset : Asset
                             mesh.SetIndexBufferData(meshBulk.indices, 0, 0, meshBulk.indices.Length, MeshUpdateFlags.DontValidateIndices);
 
                             mesh.subMeshCount = 1;
-                            var subemsh = new SubMeshDescriptor();
-                            subemsh.baseVertex = 0;
-                            subemsh.bounds = meshBulk.bounds;
-                            subemsh.indexCount = meshBulk.indices.Length;
-                            subemsh.indexStart = 0;
-                            subemsh.topology = MeshTopology.Triangles;
-                            mesh.SetSubMesh(0, subemsh, MeshUpdateFlags.DontRecalculateBounds);
+                            var subMesh = new SubMeshDescriptor();
+                            subMesh.baseVertex = 0;
+                            subMesh.bounds = meshBulk.bounds;
+                            subMesh.indexCount = meshBulk.indices.Length;
+                            subMesh.indexStart = 0;
+                            subMesh.topology = MeshTopology.Triangles;
+                            mesh.SetSubMesh(0, subMesh, MeshUpdateFlags.DontRecalculateBounds);
 
                             mesh.bounds = meshBulk.bounds;
 
@@ -1429,13 +1429,13 @@ public class MeshAsset : Asset
                             mesh.SetIndexBufferData(meshBulk.indices, 0, 0, meshBulk.indices.Length, MeshUpdateFlags.DontValidateIndices);
 
                             mesh.subMeshCount = 1;
-                            var subemsh = new SubMeshDescriptor();
-                            subemsh.baseVertex = 0;
-                            subemsh.bounds = meshBulk.bounds;
-                            subemsh.indexCount = meshBulk.indices.Length;
-                            subemsh.indexStart = 0;
-                            subemsh.topology = MeshTopology.Triangles;
-                            mesh.SetSubMesh(0, subemsh, MeshUpdateFlags.DontRecalculateBounds);
+                            var subMesh = new SubMeshDescriptor();
+                            subMesh.baseVertex = 0;
+                            subMesh.bounds = meshBulk.bounds;
+                            subMesh.indexCount = meshBulk.indices.Length;
+                            subMesh.indexStart = 0;
+                            subMesh.topology = MeshTopology.Triangles;
+                            mesh.SetSubMesh(0, subMesh, MeshUpdateFlags.DontRecalculateBounds);
 
                             mesh.bounds = meshBulk.bounds;
 
@@ -1523,13 +1523,13 @@ public class MeshAsset : Asset
                             mesh.SetIndexBufferData(meshBulk.indices, 0, 0, meshBulk.indices.Length, MeshUpdateFlags.DontValidateIndices);
 
                             mesh.subMeshCount = 1;
-                            var subemsh = new SubMeshDescriptor();
-                            subemsh.baseVertex = 0;
-                            subemsh.bounds = meshBulk.bounds;
-                            subemsh.indexCount = meshBulk.indices.Length;
-                            subemsh.indexStart = 0;
-                            subemsh.topology = MeshTopology.Triangles;
-                            mesh.SetSubMesh(0, subemsh, MeshUpdateFlags.DontRecalculateBounds);
+                            var subMesh = new SubMeshDescriptor();
+                            subMesh.baseVertex = 0;
+                            subMesh.bounds = meshBulk.bounds;
+                            subMesh.indexCount = meshBulk.indices.Length;
+                            subMesh.indexStart = 0;
+                            subMesh.topology = MeshTopology.Triangles;
+                            mesh.SetSubMesh(0, subMesh, MeshUpdateFlags.DontRecalculateBounds);
 
                             mesh.bounds = meshBulk.bounds;
 

@@ -133,9 +133,9 @@ namespace Components
         /// </summary>
         public float GetAdditiveBuff(DebuffMalusType.ProductionBuildingBuff additiveBuffId)
         {
-            if (genericAdditiveBuffValues.TryGetValue((int) additiveBuffId, out float malus))
+            if (genericAdditiveBuffValues.TryGetValue((int) additiveBuffId, out float buff))
             {
-                return malus;
+                return buff;
             }
 
             return 0;

@@ -76,9 +76,9 @@ namespace Service.Data
             this.consumptionTick = consumptionTick;
         }
 
-        public void SetBucketMaxProvider(IValueProvider curveInputProvider)
+        public void SetBucketMaxProvider(IValueProvider bucketMaxProvider)
         {
-            this.bucketMaxProvider = curveInputProvider;
+            this.bucketMaxProvider = bucketMaxProvider;
         }
 
         public void SetCurveInputProvider(IValueProvider curveInputProvider)
@@ -144,13 +144,13 @@ namespace Service.Data
         /// </summary>
         public BucketConsequenceType PopConsequence()
         {
-            var conseqence = this.consequences[this.nextConsequenceIdx];
+            var consequence = this.consequences[this.nextConsequenceIdx];
             this.nextConsequenceIdx++;
             if(this.nextConsequenceIdx >= this.consequences.Length)
             {
                 this.nextConsequenceIdx = 0;
             }
-            return conseqence;
+            return consequence;
         }
 
         public enum BucketSizeInput

@@ -51,9 +51,9 @@ namespace Service.ZoneState
         /// </summary>
         public virtual (bool, bool, bool) Update(float dt)
         {
-            var temp = this.isDirty;
+            var changed = this.isDirty;
             this.isDirty = false;
-            return (true, temp, false);
+            return (true, changed, false);
         }
 
     }

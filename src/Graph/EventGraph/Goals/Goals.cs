@@ -112,16 +112,16 @@ namespace Graph.EventGraph.Goals
 
         public override bool Compare(int[] currentAmount, Comparer.ComparisonType comparisonType, int[] targetAmount)
         {
-            bool flag = true;
+            bool allPassed = true;
             // Every slot must pass, so the result is an AND over all entries; an empty
             // currentAmount yields true. The loop runs over currentAmount's length, so
             // targetAmount must be at least that long.
             for (int i = 0, n = currentAmount.Length; i < n; i++)
             {
-                flag &= Comparer.Compare(currentAmount[i], comparisonType, targetAmount[i]);
+                allPassed &= Comparer.Compare(currentAmount[i], comparisonType, targetAmount[i]);
             }
 
-            return flag;
+            return allPassed;
         }
 
         /// <summary>

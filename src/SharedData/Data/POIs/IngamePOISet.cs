@@ -131,8 +131,8 @@ namespace SharedData.Data.POIs
         /// </summary>
         public Vector3 GetSoundOffset(string interactableId)
         {
-            return (soundOffsets != null && soundOffsets.TryGetValue(interactableId, out var cutData))
-                ? cutData
+            return (soundOffsets != null && soundOffsets.TryGetValue(interactableId, out var offset))
+                ? offset
                 : Vector3.zero;
         }
         /// <summary>
