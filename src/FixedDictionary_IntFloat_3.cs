@@ -130,8 +130,7 @@ public unsafe struct FixedDictionary_IntFloat_3 {
         float factor = 1;
         fixed(float* values = Values) {
             for(int i = 0; i < Count; i++) {
-                var v = values[i];
-                factor *= v;
+                factor *= values[i];
             }
         }
         return factor;
@@ -142,8 +141,7 @@ public unsafe struct FixedDictionary_IntFloat_3 {
         float sum = 0;
         fixed(float* values = Values) {
             for(int i = 0; i < Count; i++) {
-                var v = values[i];
-                sum += v;
+                sum += values[i];
             }
         }
         return sum;

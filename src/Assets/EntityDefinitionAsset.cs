@@ -126,10 +126,9 @@ namespace Assets
                 // Enum.TryParse also accepts numeric text, so a prefix like "3" passes this check
                 // and falls through to return outType.
                 if (Enum.TryParse<EntityType>(splitted[0], out var outType)) {
-                    // Buildings always return 1, whatever the subtype, and not an EntityType
-                    // value.
+                    // Buildings always return the bare BUILDING type, whatever the subtype.
                     if (splitted[0] == "building") {
-                        return 1;
+                        return EcsEntityType.BUILDING;
                     }
                     if (splitted[0] == "resource") {
                         if (Enum.TryParse<ResourceTypeTags>(splitted[1], out var outResource)) {
@@ -155,7 +154,7 @@ namespace Assets
                         return (ulong)EntityType.resourceslot;
                     }
                     if (splitted[0] == "effect") {
-                        return (ulong)(ulong)EntityType.effect;
+                        return (ulong)EntityType.effect;
                     }
                     if (splitted[0] == "ruinSet") {
                         return (ulong)EntityType.ruinSet;

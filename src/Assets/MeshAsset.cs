@@ -1507,9 +1507,7 @@ public class MeshAsset : Asset
                                 var linearColor = meshBulk.color[j];
                                 var colorSRGB = LinearColorToSRGB(linearColor);
 
-                                // The per-channel byte casts give the same result as assigning
-                                // colorSRGB directly.
-                                vertex.color = new Color32((byte)colorSRGB.r, (byte)colorSRGB.g, (byte)colorSRGB.b, (byte)colorSRGB.a);
+                                vertex.color = colorSRGB;
 
                                 vertex.uv0 = new half2((half)meshBulk.uv[j].x, (half)meshBulk.uv[j].y);
                                 vertex.uv1X_textureID = (ushort)meshBulk.textureID[j];
