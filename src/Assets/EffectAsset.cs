@@ -17,8 +17,8 @@ namespace Assets
         /// <summary>
         /// EffectData is a struct field, so its members are set directly on this instance.
         /// </summary>
-        public EffectAsset(string stringID, MeshParticleEffect.ShaderData effectData, MeshParticleEffect.Textures textures) : base(stringID) {
-            data.shaderData = effectData;
+        public EffectAsset(string stringID, MeshParticleEffect.ShaderData shaderData, MeshParticleEffect.Textures textures) : base(stringID) {
+            data.shaderData = shaderData;
             data.textures = textures;
         }
 

@@ -60,8 +60,8 @@ namespace Assets
                 var effect = new Components.EffectComponent();
                 effect.effects = new Components.EffectComponent.EffectData[meshParticleEffect.Length];
                 for (int l = 0; l < meshParticleEffect.Length; l++) {
-                    var effectData = meshParticleEffect[l];
-                    effect.effects[l].FromMeshParticleEffect(effectData, false);
+                    var particleEffect = meshParticleEffect[l];
+                    effect.effects[l].FromMeshParticleEffect(particleEffect, false);
                 }
                 asset.components[componentsOffset++] = effect;
             }
